@@ -11,7 +11,6 @@ using System.Xml.Linq;
 
 using EIIS;
 using EIIS.Common;
-using EIIS.Users;
 using EIIS.Extensions;
 
 public class Share
@@ -32,7 +31,7 @@ public class Share
     static Share()
     {
         //加载所有应用字典
-        PlatformManage.Applications.Init();
+        PlatformManage.Style.Init();
         //加载所有风格字典
         PlatformManage.Style.Init();
 
@@ -506,7 +505,7 @@ public class Share
         static IO()
         {
             RootPath = ConfigurationManager.AppSettings["FileSavePath"];
-            RootPath = RootPath.EndsWith(@"\") ? RootPath : RootPath + @"\";
+            RootPath = RootPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? RootPath : RootPath + Path.DirectorySeparatorChar;
         }
 
         /// <summary>
@@ -575,9 +574,9 @@ public class Share
                 if (combined.Contains(".."))
                 {
                     string fullRoot = Path.GetFullPath(RootPath);
-                    fullRoot = fullRoot.EndsWith(@"\") ? fullRoot : fullRoot + @"\";
+                    fullRoot = fullRoot.EndsWith(Path.DirectorySeparatorChar.ToString()) ? fullRoot : fullRoot + Path.DirectorySeparatorChar;
                     string fullPath = Path.GetFullPath(combined);
-                    if (!(fullPath + @"\").StartsWith(fullRoot, StringComparison.OrdinalIgnoreCase))
+                    if (!(fullPath + Path.DirectorySeparatorChar).StartsWith(fullRoot, StringComparison.OrdinalIgnoreCase))
                     {
                         throw new ArgumentException("路径超出根目录范围", "RelativePath");
                     }
