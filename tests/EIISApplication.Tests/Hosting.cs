@@ -3,6 +3,7 @@ using System.IO;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.SessionState;
+using Mono.Data.Sqlite;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -43,6 +44,20 @@ namespace EIISApplication.Tests
                 context.Session["MemID"] = user.Value.ToString();
             }
             return context;
+        }
+
+        /// <summary>
+        /// A new App_Data folder holding EIISApplication.sdf made from the site's schema.
+        /// </summary>
+        public static string NewDatabase()
+        {
+            string folder = NewFolder();
+            using (SqliteConnection connection = new SqliteConnection("Data Source=" + folder + "EIISApplication.sdf"))
+            {
+                connection.Open();
+                new SqliteCommand(File.ReadAllText(SiteFolder + "App_Data/EIISApplication.sql"), connection).ExecuteNonQuery();
+            }
+            return folder;
         }
 
         /// <summary>
