@@ -170,3 +170,51 @@ create table app_assets_parameter (
     parentid bigint,
     selectflag int
 );
+
+create table App_Mail_Size (
+    MemberID uniqueidentifier not null primary key,
+    MaxSize bigint not null,
+    UseSize bigint not null,
+    UnuseSize bigint not null
+);
+
+create table app_mail_receive (
+    id uniqueidentifier not null primary key,
+    sendmember uniqueidentifier,
+    size bigint not null
+);
+
+create table app_mail_send (
+    id uniqueidentifier not null primary key,
+    sendmember uniqueidentifier,
+    size bigint not null
+);
+
+create table app_mail_draft (
+    id uniqueidentifier not null primary key,
+    sendmember uniqueidentifier,
+    size bigint not null
+);
+
+create table app_mail_index (
+    id uniqueidentifier not null primary key,
+    mailid uniqueidentifier not null,
+    inceptmember uniqueidentifier not null,
+    isfull bit not null
+);
+
+create table App_RecentContact_Group (
+    ID uniqueidentifier not null primary key,
+    Name varchar(8000) not null,
+    MemberID uniqueidentifier not null
+);
+
+create table App_RecentContact (
+    GroupID uniqueidentifier not null,
+    MemberID uniqueidentifier not null,
+    ContactID uniqueidentifier not null,
+    ContactName varchar(8000) not null,
+    CityCode varchar(8000) not null,
+    ContactDate datetime not null,
+    primary key (MemberID, ContactID)
+);

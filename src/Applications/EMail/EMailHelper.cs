@@ -11,8 +11,6 @@ namespace Applications.EMail
     using System.Text;
     using System.IO;
     using System.Web;
-    using Share;
-    using EIIS.Dictionary;
     using Applications.MemberSystem;
 
     /// <summary>
@@ -97,7 +95,7 @@ namespace Applications.EMail
             {
                 try
                 {
-                    App_Mail_Size size_configs = dc.App_Mail_Size.FirstOrDefault(row => row.MemberID == EIIS.Common.ID.GetIdByString("00000000-0000-0000-0000-000000000000"));
+                    App_Mail_Size size_configs = dc.App_Mail_Size.FirstOrDefault(row => row.MemberID == Share.ID.GetIdByString("00000000-0000-0000-0000-000000000000"));
                     if (size_configs != null)
                     {
                         default_size = size_configs.MaxSize;

@@ -6,9 +6,11 @@ namespace Applications.MemberSystem
 	using System.Linq.Expressions;
 	using System.ComponentModel;
 	using System;
+	using System.Collections.Generic;
+	using System.Linq;
 
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.App_RecentContact")]
-	public class App_RecentContact : INotifyPropertyChanging, INotifyPropertyChanged
+	public class RecentContact : INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
@@ -29,7 +31,7 @@ namespace Applications.MemberSystem
 		
     public event PropertyChangedEventHandler PropertyChanged;
 		
-		public App_RecentContact()
+		public RecentContact()
 		{
 		}
 		
@@ -154,6 +156,17 @@ namespace Applications.MemberSystem
 			if ((this.PropertyChanged != null))
 			{
 				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+		
+		/// <summary>
+		/// 获取成员某个联系组中的联系人
+		/// </summary>
+		public static List<RecentContact> GetRecentContactList(Guid memberId, Guid groupId)
+		{
+			using (MemberSystemDataClassesDataContext dc = new MemberSystemDataClassesDataContext())
+			{
+				return dc.RecentContact.Where(c => c.MemberID == memberId && c.GroupID == groupId).ToList();
 			}
 		}
 	}

@@ -6,9 +6,11 @@ namespace Applications.MemberSystem
 	using System.Linq.Expressions;
 	using System.ComponentModel;
 	using System;
+	using System.Collections.Generic;
+	using System.Linq;
 
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.App_RecentContact_Group")]
-	public class App_RecentContact_Group : INotifyPropertyChanging, INotifyPropertyChanged
+	public class ContactGroup : INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
@@ -23,7 +25,7 @@ namespace Applications.MemberSystem
 		
     public event PropertyChangedEventHandler PropertyChanged;
 		
-		public App_RecentContact_Group()
+		public ContactGroup()
 		{
 		}
 		
@@ -94,6 +96,17 @@ namespace Applications.MemberSystem
 			if ((this.PropertyChanged != null))
 			{
 				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+		
+		/// <summary>
+		/// 按ID获取联系组，没有时为 null
+		/// </summary>
+		public static ContactGroup GetGroupByID(Guid id)
+		{
+			using (MemberSystemDataClassesDataContext dc = new MemberSystemDataClassesDataContext())
+			{
+				return dc.ContactGroup.FirstOrDefault(g => g.ID == id);
 			}
 		}
 	}
