@@ -218,3 +218,26 @@ create table App_RecentContact (
     ContactDate datetime not null,
     primary key (MemberID, ContactID)
 );
+
+create table App_InfoCenter_Directory (
+    ID uniqueidentifier not null primary key,
+    Title nvarchar(200) not null,
+    Code varchar(100)
+);
+
+create table App_InfoCenter_Document (
+    ID uniqueidentifier not null primary key,
+    DirectoryID uniqueidentifier not null,
+    Title nvarchar(500) not null,
+    PDate datetime not null,
+    DisabledDate datetime not null
+);
+
+create table App_Messages (
+    ID uniqueidentifier not null primary key,
+    MemberID uniqueidentifier not null,
+    Title nvarchar(200) not null,
+    Caption nvarchar(500) not null,
+    URL nvarchar(1000),
+    ValidTime datetime not null
+);

@@ -7,7 +7,7 @@ namespace System.Data.SqlServerCe
 {
     public class SqlCeCommand : DbCommand
     {
-        private static readonly Regex Top = new Regex(@"^\s*SELECT\s+TOP\s*\(?\s*(\d+|@\w+)\s*\)?\s+(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex Top = new Regex(@"\bSELECT\s+TOP\s*\(\s*(\d+|@\w+)\s*\)", RegexOptions.IgnoreCase);
         private static readonly Regex Identity = new Regex(@"CONVERT\s*\(\s*Int\s*,\s*@@IDENTITY\s*\)", RegexOptions.IgnoreCase);
         private static readonly Regex DeleteWithoutFrom = new Regex(@"^\s*DELETE\s+(?!FROM\b)", RegexOptions.IgnoreCase);
 
@@ -105,14 +105,48 @@ namespace System.Data.SqlServerCe
         }
 
         /// <summary>
-        /// SELECT TOP (n) ... becomes ... LIMIT n, CONVERT(Int,@@IDENTITY) last_insert_rowid(), and DELETE table
-        /// DELETE FROM table.
+        /// SELECT TOP (n) ... becomes SELECT ... LIMIT n (also in subqueries), CONVERT(Int,@@IDENTITY)
+        /// last_insert_rowid(), and DELETE table DELETE FROM table.
         /// </summary>
         private void Rewrite()
         {
-            string sql = Top.Replace(CommandText ?? string.Empty, "SELECT $2 LIMIT $1");
+            string sql = CommandText ?? string.Empty;
+            MatchCollection tops = Top.Matches(sql);
+            for (int i = tops.Count - 1; i >= 0; i--)
+            {
+                Match top = tops[i];
+                int end = EndOfSelect(sql, top.Index + top.Length);
+                sql = sql.Substring(0, top.Index) + "SELECT" + sql.Substring(top.Index + top.Length, end - top.Index - top.Length)
+                    + " LIMIT " + top.Groups[1].Value + sql.Substring(end);
+            }
             sql = Identity.Replace(sql, "last_insert_rowid()");
             inner.CommandText = DeleteWithoutFrom.Replace(sql, "DELETE FROM ");
+        }
+
+        /// <summary>
+        /// Where the SELECT that goes on at start ends: at the parenthesis that closes its subquery, or at the end.
+        /// </summary>
+        private static int EndOfSelect(string sql, int start)
+        {
+            int depth = 0;
+            bool quoted = false;
+            for (int i = start; i < sql.Length; i++)
+            {
+                char c = sql[i];
+                if (c == '\'')
+                {
+                    quoted = !quoted;
+                }
+                else if (!quoted && c == '(')
+                {
+                    depth++;
+                }
+                else if (!quoted && c == ')' && depth-- == 0)
+                {
+                    return i;
+                }
+            }
+            return sql.Length;
         }
     }
 }
