@@ -241,3 +241,19 @@ create table App_Messages (
     URL nvarchar(1000),
     ValidTime datetime not null
 );
+
+create table App_SMS_Task (
+    ID uniqueidentifier not null primary key,
+    Mobile varchar(50) not null,
+    Content nvarchar(1000) not null,
+    Enabled bit not null,
+    IsSend bit not null,
+    SendTime datetime
+);
+
+create table App_SMS_Receive (
+    ID uniqueidentifier not null primary key,
+    Mobile varchar(50) not null,
+    Content nvarchar(1000) not null,
+    ReceiveTime datetime not null
+);
