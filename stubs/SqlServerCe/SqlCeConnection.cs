@@ -9,7 +9,7 @@ namespace System.Data.SqlServerCe
     public class SqlCeConnection : DbConnection
     {
         private const string DataDirectory = "|DataDirectory|";
-        private readonly SqliteConnection inner = new SqliteConnection("Data Source=:memory:");
+        private readonly SqliteConnection inner = new SqliteConnection("Data Source=:memory:;BinaryGUID=False");
         private string connectionString = string.Empty;
 
         public SqlCeConnection()
