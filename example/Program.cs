@@ -61,8 +61,8 @@ namespace EIISApplication.Example
         }
 
         /// <summary>
-        /// Hosts the site as the platform's web server would, makes its database from the schema when it is
-        /// missing, and starts a request whose session holds the signed-in user.
+        /// Hosts the site as the platform's web server would, makes its database from the schema and the
+        /// temporary files' folder when they are missing, and starts a request whose session holds the signed-in user.
         /// </summary>
         private static void Host(string site, string appData, Guid member)
         {
@@ -82,6 +82,7 @@ namespace EIISApplication.Example
                 }
                 Console.WriteLine("database made: " + appData + "EIISApplication.sdf");
             }
+            Directory.CreateDirectory(Share.IO.GetAbsolutePath("/Temp"));
             HttpContext context = new HttpContext(new SimpleWorkerRequest("default.aspx", "", Console.Out));
             SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("example", new SessionStateItemCollection(),
                 new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseUri, SessionStateMode.InProc, false));
