@@ -82,7 +82,6 @@ namespace EIISApplication.Example
                 }
                 Console.WriteLine("database made: " + appData + "EIISApplication.sdf");
             }
-            Directory.CreateDirectory(Share.IO.GetAbsolutePath("/Temp"));
             HttpContext context = new HttpContext(new SimpleWorkerRequest("default.aspx", "", Console.Out));
             SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("example", new SessionStateItemCollection(),
                 new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseUri, SessionStateMode.InProc, false));
@@ -90,6 +89,7 @@ namespace EIISApplication.Example
             context.Session["OnLineUser"] = new EIIS.OnLineUser(member);
             context.Session["MemID"] = member.ToString();
             context.Session["ThemePath"] = "/Themes/Default";
+            Directory.CreateDirectory(Share.IO.GetAbsolutePath("/Temp"));
         }
 
         private static Task Schedule(Basic_JobSchedulers.SimpleTrigger trigger, Basic_JobSchedulers.Job job)
