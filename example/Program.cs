@@ -42,7 +42,6 @@ namespace EIISApplication.Example
             trigger.SetParameters(new NameValueCollection
             {
                 { prefix + "StartTime", string.Empty },
-                { prefix + "EndTime", DateTime.Now.AddMinutes(1).ToString("yyyy-MM-dd HH:mm") },
                 { prefix + "RepeatInterval", "2" },
                 { prefix + "RepeatCount", "2" }
             });

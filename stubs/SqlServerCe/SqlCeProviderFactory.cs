@@ -1,5 +1,6 @@
 // Stand-in for SQL Server Compact's provider factory, registered in Web.config for System.Data.SqlServerCe.3.5.
 using System.Data.Common;
+using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
 {
@@ -19,7 +20,7 @@ namespace System.Data.SqlServerCe
 
         public override DbParameter CreateParameter()
         {
-            return new SqlCeCommand().CreateParameter();
+            return new SqliteParameter();
         }
     }
 }
