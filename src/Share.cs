@@ -30,8 +30,6 @@ public class Share
 
     static Share()
     {
-        //加载所有应用字典
-        PlatformManage.Style.Init();
         //加载所有风格字典
         PlatformManage.Style.Init();
 

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace Sms
 {
@@ -40,10 +41,10 @@ namespace Sms
         public static List<ShortMessage> Receive()
         {
             List<ShortMessage> messages = new List<ShortMessage>();
-            foreach (FileInfo file in new DirectoryInfo(Folder("Inbox")).GetFiles("*.txt").OrderBy(f => f.Name))
+            foreach (FileInfo file in new DirectoryInfo(Folder("Inbox")).GetFiles().OrderBy(f => f.Name))
             {
                 string[] lines = File.ReadAllText(file.FullName).Split(new char[] { '\n' }, 2);
-                messages.Add(new ShortMessage(lines[0].Trim(), lines.Length > 1 ? lines[1] : string.Empty, file.LastWriteTime));
+                messages.Add(new ShortMessage(lines[0].Trim(), lines.Length > 1 ? Regex.Replace(lines[1], "\r?\n\\z", string.Empty) : string.Empty, file.LastWriteTime));
                 file.Delete();
             }
             return messages;

@@ -24,7 +24,7 @@ namespace EIISApplication.Tests
             using (InfoCenterDataClassesDataContext dc = new InfoCenterDataClassesDataContext())
             {
                 dc.App_InfoCenter_Directory.InsertOnSubmit(new App_InfoCenter_Directory { ID = news, Title = "通知公告", Code = "TZ" });
-                dc.App_InfoCenter_Directory.InsertOnSubmit(new App_InfoCenter_Directory { ID = empty, Title = "政策法规", Code = "ZC" });
+                dc.App_InfoCenter_Directory.InsertOnSubmit(new App_InfoCenter_Directory { ID = empty, Title = "政策法规" });
                 dc.App_InfoCenter_Document.InsertOnSubmit(new App_InfoCenter_Document { ID = fresh, DirectoryID = news, Title = "今日通知", PDate = DateTime.Now.AddHours(-2), DisabledDate = DateTime.Now.AddDays(5) });
                 dc.App_InfoCenter_Document.InsertOnSubmit(new App_InfoCenter_Document { ID = old, DirectoryID = news, Title = "上周通知", PDate = DateTime.Now.AddDays(-7), DisabledDate = DateTime.Now.AddDays(5) });
                 dc.App_InfoCenter_Document.InsertOnSubmit(new App_InfoCenter_Document { ID = expired, DirectoryID = empty, Title = "旧规", PDate = DateTime.Now.AddDays(-9), DisabledDate = DateTime.Now.AddDays(-1) });
@@ -50,6 +50,8 @@ namespace EIISApplication.Tests
             Assert.Contains("Content.aspx?ID=" + fresh, (string)rows[0].Attribute("Click"));
             Assert.Single(block.GetDataElement(news.ToString(), 1).Elements("Row"));
             Assert.Null(block.GetDataElement(empty.ToString(), 5));
+            Assert.Equal(string.Empty, (string)block.GetDataElement(empty.ToString(), 0).Attribute("Code"));
+            Assert.Equal(string.Empty, (string)block.GetDataElement(Guid.NewGuid().ToString(), 0).Attribute("Title"));
             Assert.Null(block.GetDataElement(Guid.NewGuid().ToString(), 5));
         }
 

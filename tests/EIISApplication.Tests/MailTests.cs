@@ -86,7 +86,7 @@ namespace EIISApplication.Tests
             Guid root = Guid.NewGuid(), dept = Guid.NewGuid(), p1 = Guid.NewGuid(), p2 = Guid.NewGuid(), p3 = Guid.NewGuid(), group = Guid.NewGuid(), owner = Guid.NewGuid();
             new XElement("Dept", new XAttribute("ID", root), new XAttribute("CityCode", "0571"),
                 new XElement("Dept", new XAttribute("ID", dept),
-                    Personnel(p1), Personnel(p2, new XAttribute("CityCode", "0572")),
+                    Personnel(p1), Personnel(p2, new XAttribute("CityCode", "0572"), new XAttribute("Password", "secret")),
                     new XElement("Station", new XAttribute("ID", Guid.NewGuid()), Personnel(p1)))).Save(Path.Combine(appData, "Members.xml"));
             string external = Share.IO.GetAbsolutePath("/database/memberxml/allmemberxml.xml");
             Directory.CreateDirectory(Path.GetDirectoryName(external.Replace('\\', '/')));
@@ -106,7 +106,9 @@ namespace EIISApplication.Tests
             var addresses = MailHelper.GetMemberAddress(dept + ";" + p1 + ";;" + group).Select(a => a.MemID + "@" + a.CityCode).ToArray();
 
             Assert.Equal(new string[] { p1 + "@0571", p2 + "@0572", p3 + "@010" }, addresses);
-            Assert.Equal(2, MailHelper.ExternalMembers.Elements("Dept").Count());
+            XElement organisation = MailHelper.ExternalMembers;
+            Assert.Equal(2, organisation.Elements("Dept").Count());
+            Assert.Equal(new string[] { "ID", "CityCode" }, organisation.Descendants("Personnel").First(p => p.Attribute("ID").Value == p2.ToString()).Attributes().Select(a => a.Name.LocalName));
             Assert.Empty(MailHelper.GetMemberAddress(Guid.NewGuid().ToString()));
         }
 

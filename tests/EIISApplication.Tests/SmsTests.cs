@@ -16,7 +16,7 @@ namespace EIISApplication.Tests
             Hosting.Request(appData);
             string modem = Path.Combine(appData, "SmsModem");
             Directory.CreateDirectory(Path.Combine(modem, "Inbox"));
-            File.WriteAllText(Path.Combine(modem, "Inbox", "1.txt"), "13900000000\n收到，谢谢");
+            File.WriteAllText(Path.Combine(modem, "Inbox", "1"), "13900000000\n收到，谢谢\n");
             Guid enabled = Guid.NewGuid();
             using (SMSDataClassesDataContext dc = new SMSDataClassesDataContext())
             {

@@ -1,9 +1,10 @@
 <?xml version="1.0" encoding="utf-8"?>
-<!-- 地址簿用的组织结构：原样复制各元素及其属性(ID、Name、CityCode) -->
+<!-- 地址簿用的组织结构：每个元素只留地址簿读取的属性(ID、Name、CityCode)及其子元素 -->
 <xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
-  <xsl:template match="@*|node()">
+  <xsl:template match="*">
     <xsl:copy>
-      <xsl:apply-templates select="@*|node()" />
+      <xsl:copy-of select="@ID|@Name|@CityCode" />
+      <xsl:apply-templates select="*" />
     </xsl:copy>
   </xsl:template>
 </xsl:stylesheet>

@@ -16,24 +16,24 @@ namespace Applications.InfoCenter
         }
 
         /// <summary>
-        /// 栏目名称，栏目不存在时为 null
+        /// 栏目名称，栏目不存在时为空字符串
         /// </summary>
         public string GetTitleById(Guid id)
         {
             using (InfoCenterDataClassesDataContext dc = new InfoCenterDataClassesDataContext())
             {
-                return dc.App_InfoCenter_Directory.Where(d => d.ID == id).Select(d => d.Title).FirstOrDefault();
+                return dc.App_InfoCenter_Directory.Where(d => d.ID == id).Select(d => d.Title).FirstOrDefault() ?? string.Empty;
             }
         }
 
         /// <summary>
-        /// 栏目代码，栏目不存在时为 null
+        /// 栏目代码，栏目不存在或没有代码时为空字符串
         /// </summary>
         public string GetCodeById(Guid id)
         {
             using (InfoCenterDataClassesDataContext dc = new InfoCenterDataClassesDataContext())
             {
-                return dc.App_InfoCenter_Directory.Where(d => d.ID == id).Select(d => d.Code).FirstOrDefault();
+                return dc.App_InfoCenter_Directory.Where(d => d.ID == id).Select(d => d.Code).FirstOrDefault() ?? string.Empty;
             }
         }
 
