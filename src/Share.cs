@@ -376,9 +376,9 @@ public class Share
         result = result.Replace("\t", " ");
         result = Regex.Replace(result, "(<head>).*(</head>)", string.Empty, RegexOptions.IgnoreCase);
         result = Regex.Replace(result, "<( )*script([^>])*>", "<script>", RegexOptions.IgnoreCase);
-        result = Regex.Replace(result, "(<script>).*(</script>)", string.Empty, RegexOptions.IgnoreCase);
+        result = Regex.Replace(result, "(<script>).*?(</script>)", string.Empty, RegexOptions.IgnoreCase);
         result = Regex.Replace(result, "<( )*style([^>])*>", "<style>", RegexOptions.IgnoreCase);
-        result = Regex.Replace(result, "(<style>).*(</style>)", string.Empty, RegexOptions.IgnoreCase);
+        result = Regex.Replace(result, "(<style>).*?(</style>)", string.Empty, RegexOptions.IgnoreCase);
 
         //增加表格列取值后的分隔符格式（空格符）、换行符格式(回车符)。
         result = Regex.Replace(result, "<( )*td([^>])*>", " ", RegexOptions.IgnoreCase);  //将td 替换成 空格
@@ -711,12 +711,12 @@ public class Share
                 OldFiles = accessories[1].Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
             }
             string TargetPath = GetAbsolutePath(RelativeTargetPath);
-            TargetPath = TargetPath.EndsWith(@"\") ? TargetPath : TargetPath + @"\";
+            TargetPath = Path.GetFullPath(TargetPath.EndsWith(@"\") ? TargetPath : TargetPath + @"\");
             bool TargetPathIsExists = Directory.Exists(TargetPath);
             //清理文件
             foreach (string OldItem in OldFiles)
             {
-                string path = GetAbsolutePath(OldItem);
+                string path = Path.GetFullPath(GetAbsolutePath(OldItem));
                 if (path.StartsWith(TargetPath, StringComparison.CurrentCultureIgnoreCase))
                 {
                     FileInfo fi2 = new FileInfo(path);
@@ -729,7 +729,7 @@ public class Share
             List<string> accessoriesList = new List<string>();
             foreach (string NewItem in NewFiles)// /2008/07/19/11E24AF6-2101-45F6-AB9D-D9EC0CACE597%20-%20副本.jpg
             {
-                string path = GetAbsolutePath(NewItem);
+                string path = Path.GetFullPath(GetAbsolutePath(NewItem));
                 FileInfo fi = new FileInfo(path);
                 if (path.StartsWith(TargetPath, StringComparison.CurrentCultureIgnoreCase))
                 {
@@ -740,7 +740,7 @@ public class Share
                 }
                 else
                 {
-                    if (fi.Exists)
+                    if (fi.Exists && IsAbsolutePath(path))
                     {
                         if (!TargetPathIsExists)
                         {
@@ -896,22 +896,27 @@ public class Share
         public static string GetMIMETypeByExtension(string fileExtension)
         {
             Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.ClassesRoot;
-            Microsoft.Win32.RegistryKey fileKey = rk.OpenSubKey(@"MIME\Database\Content Type");
-            foreach (string keyName in fileKey.GetSubKeyNames())
+            using (Microsoft.Win32.RegistryKey fileKey = rk.OpenSubKey(@"MIME\Database\Content Type"))
             {
-                object obj = null;
-                try
+                foreach (string keyName in fileKey.GetSubKeyNames())
                 {
-                    obj = rk.OpenSubKey(@"MIME\Database\Content Type\" + keyName).GetValue("Extension");
-                }
-                catch
-                {
-                }
-                if (obj != null)
-                {
-                    if (obj.ToString().Equals(fileExtension, StringComparison.OrdinalIgnoreCase))
+                    object obj = null;
+                    try
                     {
-                        return keyName;
+                        using (Microsoft.Win32.RegistryKey typeKey = rk.OpenSubKey(@"MIME\Database\Content Type\" + keyName))
+                        {
+                            obj = typeKey.GetValue("Extension");
+                        }
+                    }
+                    catch
+                    {
+                    }
+                    if (obj != null)
+                    {
+                        if (obj.ToString().Equals(fileExtension, StringComparison.OrdinalIgnoreCase))
+                        {
+                            return keyName;
+                        }
                     }
                 }
             }
@@ -922,7 +927,10 @@ public class Share
                 {
                     try
                     {
-                        return rk.OpenSubKey(keyName).GetValue("Content Type").ToString();
+                        using (Microsoft.Win32.RegistryKey extensionKey = rk.OpenSubKey(keyName))
+                        {
+                            return extensionKey.GetValue("Content Type").ToString();
+                        }
                     }
                     catch
                     {

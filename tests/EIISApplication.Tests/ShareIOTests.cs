@@ -79,13 +79,17 @@ namespace EIISApplication.Tests
             string outsideOld = Write(folder + "temp/outside-old.txt", "x");
             Write(folder + "temp/new.txt", "n");
 
-            string result = Share.IO.GetCleanAccessories(target,
-                target + "kept.txt|" + folder + "temp/new.txt|" + folder + "temp/missing.txt:" + target + "old.txt|" + folder + "temp/outside-old.txt");
+            string outside = Hosting.NewFolder() + "outside.txt";
+            File.WriteAllText(outside, "s");
+
+            string result = Share.IO.GetCleanAccessories(target, target + "kept.txt|" + folder + "temp/new.txt|" + folder + "temp/missing.txt|" + outside
+                + ":" + target + "old.txt|" + folder + "temp/outside-old.txt|" + Share.IO.GetAbsolutePath(target) + @"..\temp\outside-old.txt");
 
             Assert.Equal(target + "kept.txt|" + target + "new.txt", result);
             Assert.Equal("n", File.ReadAllText(Share.IO.GetAbsolutePath(target + "new.txt")));
             Assert.False(File.Exists(old));
             Assert.True(File.Exists(outsideOld));
+            Assert.False(File.Exists(Share.IO.GetAbsolutePath(target + "outside.txt")));
             Assert.Equal(string.Empty, Share.IO.GetCleanAccessories(target, " "));
             string[] listed = Share.IO.GetAccessoriesInfoByPath(folder + "target").Split('|');
             Array.Sort(listed);

@@ -67,6 +67,7 @@ namespace EIISApplication.Tests
             Assert.Matches("^" + pattern + "$", @"a.b*(c)|[d]{1}$^+?\");
             Assert.Equal("\r\nHello world\r\n<tag> & x",
                 Share.GetTextByHTML("<html><head><title>t</title></head><body><script type=\"text/javascript\">var a;</script><style>p{}</style><p>Hello&nbsp;<b>world</b></p><p>&lt;tag&gt; &amp; x&copy;</body></html>"));
+            Assert.Equal("a b c d e", Share.GetTextByHTML("a <script>1</script>b<script>2</script> c <style>p{}</style>d<style>q{}</style> e"));
         }
 
         [Fact]
