@@ -12,12 +12,12 @@ namespace ShareHelper
             DateTime now = DateTime.Now;
             // Folders named for today and yesterday are kept so a job running just after midnight
             // never removes files still in use from the previous day.
-            string[] CurrendAndPreDirs = new string[] { Share.IO.GetDateFolder(now), Share.IO.GetDateFolder(now.AddDays(-1.0)) };
+            string[] CurrentAndPreviousDirs = new string[] { Share.IO.GetDateFolder(now), Share.IO.GetDateFolder(now.AddDays(-1.0)) };
             string[] TempDirs = Directory.GetDirectories(Share.IO.GetAbsolutePath(@"/Temp"));
             foreach (var TempDir in TempDirs)
             {
                 var DirInfo = new DirectoryInfo(TempDir);
-                if (!CurrendAndPreDirs.Contains(DirInfo.Name))
+                if (!CurrentAndPreviousDirs.Contains(DirInfo.Name))
                 {
                     try
                     {

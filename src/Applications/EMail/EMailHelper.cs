@@ -287,12 +287,12 @@ namespace Applications.EMail
                     result = local;
                 //做一次优化处理
                 StringBuilder temp = new StringBuilder();
-                using (XmlWriter writer1 = XmlWriter.Create(temp))
+                using (XmlWriter writer = XmlWriter.Create(temp))
                 {
                     XslCompiledTransform simplify = new XslCompiledTransform();
                     simplify.Load(System.Web.HttpRuntime.AppDomainAppPath + @"Applications\EMail\Optimization.xslt");
                     var xml = result.CreateReader();
-                    simplify.Transform(xml, writer1);
+                    simplify.Transform(xml, writer);
                     xml.Close();
                 }
                 return XElement.Parse(temp.ToString());

@@ -112,15 +112,15 @@ namespace Applications.Examine
             da.Fill(ds);
 
             DataTable dt_details = ds.Tables[0];
-            DataRow ignition_condition_row = dt_details.NewRow();
+            DataRow detail_row = dt_details.NewRow();
 
-            ignition_condition_row["value_compute_model_id"] = value_compute_model_id;
-            ignition_condition_row["segment_start_value"] = segment_start_value;
-            ignition_condition_row["segment_end_value"] = segment_end_value;
-            ignition_condition_row["expressions"] = expressions;
+            detail_row["value_compute_model_id"] = value_compute_model_id;
+            detail_row["segment_start_value"] = segment_start_value;
+            detail_row["segment_end_value"] = segment_end_value;
+            detail_row["expressions"] = expressions;
             // Start and end values are stored as given; nothing checks that start is below end or
             // that segments don't overlap.
-            dt_details.Rows.Add(ignition_condition_row);
+            dt_details.Rows.Add(detail_row);
 
             // Only here is the new row written to the database; nothing before it changes the
             // table.
@@ -156,10 +156,10 @@ namespace Applications.Examine
             // An unknown id is silently ignored rather than reported.
             if (dt_details.Rows.Count > 0)
             {
-                DataRow ignition_condition_row = dt_details.Rows[0];
-                ignition_condition_row["segment_start_value"] = segment_start_value;
-                ignition_condition_row["segment_end_value"] = segment_end_value;
-                ignition_condition_row["expressions"] = expressions;
+                DataRow detail_row = dt_details.Rows[0];
+                detail_row["segment_start_value"] = segment_start_value;
+                detail_row["segment_end_value"] = segment_end_value;
+                detail_row["expressions"] = expressions;
 
                 // Update writes only the changed row, matched by its key.
                 da.Update(ds);
@@ -191,9 +191,9 @@ namespace Applications.Examine
             DataTable dt_details = ds.Tables[0];
             if (dt_details.Rows.Count > 0)
             {
-                DataRow ignition_condition_row = dt_details.Rows[0];
+                DataRow detail_row = dt_details.Rows[0];
                 // Delete only marks the row; the DELETE statement runs at da.Update.
-                ignition_condition_row.Delete();
+                detail_row.Delete();
 
                 da.Update(ds);
             }
@@ -226,9 +226,9 @@ namespace Applications.Examine
             {
                 // Marking rows deleted keeps them in the collection, so enumerating while deleting
                 // is allowed here.
-                foreach (DataRow ignition_condition_row in dt_details.Rows)
+                foreach (DataRow detail_row in dt_details.Rows)
                 {
-                    ignition_condition_row.Delete();
+                    detail_row.Delete();
                 }
 
                 // All marked rows of the model are deleted in one Update call; a model with no

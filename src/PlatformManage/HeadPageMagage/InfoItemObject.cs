@@ -51,7 +51,7 @@ namespace PlatformManage.HeadPageMagage
                     var items = documents.Where(d => d.DisabledDate >= DateTime.Now).Select(d => new { d.ID, d.Title, d.PDate }).Take(amount).ToArray();
                     if (items.Length > 0)
                     {
-                        var reuslt = new XElement("Datasheet",
+                        var result = new XElement("Datasheet",
                               new XAttribute("Title", Directory.GetTitleById(LinkID)),
                               new XAttribute("Code", Directory.GetCodeById(LinkID)),
                               new XAttribute("More", "window.open('/Applications/InfoCenter/Default.aspx?ID=" + LinkID + "','ReadInfo','fullscreen=0,toolbar=0,location=0,directories=0,status=0,menubar=0,scrollbars=1,resizable=1');return false;"),
@@ -61,14 +61,14 @@ namespace PlatformManage.HeadPageMagage
                         DateTime NewDate = DateTime.Now.AddDays(-1);
                         foreach (var item in items)
                         {
-                            reuslt.Add(new XElement("Row"
+                            result.Add(new XElement("Row"
                                 , new XAttribute("Caption", item.Title)
                                 , new XAttribute("Date", item.PDate)
                                 , new XAttribute("Click", "window.open('/Applications/InfoCenter/Content.aspx?ID=" + item.ID.ToString() + "','ReadInfo','fullscreen=0,toolbar=0,location=0,directories=0,status=0,menubar=0,scrollbars=1,resizable=1');")
                                 , new XAttribute("NewIcon", NewDate >= item.PDate ? string.Empty : "/Applications/InfoCenter/images/new.gif")));
                         }
 
-                        return  reuslt;
+                        return  result;
                     }
                 }
                 // Callers must handle null, returned both when the directory has no documents and
@@ -88,8 +88,8 @@ namespace PlatformManage.HeadPageMagage
             xslt.Load(System.Web.HttpContext.Current.Server.MapPath("/App_Code/PlatformManage/HeadPageMagage/InfoItemObject.xsl"));
             StringBuilder sb = new StringBuilder();
             XmlWriter writer = XmlWriter.Create(sb);
-            TextReader textbox = new StringReader(Applications.InfoCenter.Manage.DirectoryXElement.ToString());
-            XmlReader reader = XmlReader.Create(textbox);
+            TextReader textReader = new StringReader(Applications.InfoCenter.Manage.DirectoryXElement.ToString());
+            XmlReader reader = XmlReader.Create(textReader);
             // The transform output must be a single well-formed root element or XElement.Parse
             // throws.
             xslt.Transform(reader, writer);
