@@ -923,7 +923,7 @@ public class Share
 
             foreach (string keyName in rk.GetSubKeyNames())
             {
-                if (keyName.ToString().Equals(fileExtension, StringComparison.OrdinalIgnoreCase))
+                if (keyName.Equals(fileExtension, StringComparison.OrdinalIgnoreCase))
                 {
                     try
                     {

@@ -52,9 +52,7 @@ namespace Applications.EMail
                                                 "(select sum(size) from app_mail_receive where id in (select mailid from app_mail_index where inceptmember = {0} and isfull=0)) as receivesize " +
                                             ") as total";
 
-                    var result = dc.ExecuteQuery<long>(sql, MemID);
-                    var sum = result.Sum();
-                    size = sum;
+                    size = dc.ExecuteQuery<long>(sql, MemID).Sum();
                 }
             }
             return size;
@@ -210,9 +208,8 @@ namespace Applications.EMail
             string[] groups = new string[] { "Dept", "Station", "Role" };
             foreach (var item in IDArray)
             {
-                XElement element = null;
                 //先找出组织
-                element = members.Descendants().FirstOrDefault(it =>
+                XElement element = members.Descendants().FirstOrDefault(it =>
                     it.Attribute("ID") != null && it.Attribute("ID").Value == item
                 );
                 if (element == null)
@@ -240,8 +237,7 @@ namespace Applications.EMail
                 {
                     if (groups.Contains(element.Name.ToString()))
                     {
-                        IEnumerable<XElement> selectPost = null;
-                        selectPost = element.Descendants("Personnel").Distinct(new CompareXElement());
+                        IEnumerable<XElement> selectPost = element.Descendants("Personnel").Distinct(new CompareXElement());
                         if (selectPost.Count() > 0)
                         {
                             var members_info = selectPost.Select(it => new MemberAddress(it));
@@ -254,8 +250,7 @@ namespace Applications.EMail
                     }
                 }
             }
-            List<MemberAddress> result = temp.Distinct(new MemberComparer()).ToList();
-            return result;
+            return temp.Distinct(new MemberComparer()).ToList();
         }
 
         /// <summary>

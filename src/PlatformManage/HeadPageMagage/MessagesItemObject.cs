@@ -31,10 +31,9 @@ namespace PlatformManage.HeadPageMagage
             elemData.Add(attrAttribute);                   
             attrAttribute = new XAttribute("Icon", icon);
             elemData.Add(attrAttribute);
-            XElement elemRow; Basic_Messages.Messages.Message item;
-            foreach (Basic_Messages.Messages.Message item_loopVariable in items)
+            XElement elemRow;
+            foreach (Basic_Messages.Messages.Message item in items)
             {
-                item = item_loopVariable;
                 elemRow = new XElement("Row");
                 elemData.Add(elemRow);
                 attrAttribute = new XAttribute("Caption", item.Caption);
