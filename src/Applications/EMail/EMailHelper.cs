@@ -93,7 +93,7 @@ namespace Applications.EMail
             {
                 try
                 {
-                    App_Mail_Size size_configs = dc.App_Mail_Size.FirstOrDefault(row => row.MemberID == Share.ID.GetIdByString("00000000-0000-0000-0000-000000000000"));
+                    App_Mail_Size size_configs = dc.App_Mail_Size.FirstOrDefault(row => row.MemberID == Guid.Empty);
                     if (size_configs != null)
                     {
                         default_size = size_configs.MaxSize;
